@@ -256,7 +256,7 @@ namespace ConfigurationManager.ViewModels
             set
             {
                 CurrentAutoDownloadSettings.IsUsingLightBoxEnabled = value;
-                base.OnPropertyChanged("IsAutoDownloadEnabled");
+                base.OnPropertyChanged("IsUsingLightBoxEnabled");
             }
         }
         public string                               SelectedPort
@@ -499,6 +499,8 @@ namespace ConfigurationManager.ViewModels
             IsPrintDutyCycleInfoEnabled = SavedAutoDownloadSettings.IsPrintDutyCycleInfoEnabled;
             IsResetDutyCycleShortTermMap1InfoEnabled = SavedAutoDownloadSettings.IsResetDutyCycleShortTermMap1InfoEnabled;
             IsResetDutyCycleShortTermMap2InfoEnabled = SavedAutoDownloadSettings.IsResetDutyCycleShortTermMap2InfoEnabled;
+            IsUsingLightBoxEnabled = SavedAutoDownloadSettings.IsUsingLightBoxEnabled;
+            SelectedPort = SavedAutoDownloadSettings.SelectedPort;
 
             IsAutoExportTripResetDataEnable = SavedAutoExportSettings.IsAutoExportTripResetDataEnable;
             SelectedExportFileFormat = SavedAutoExportSettings.SelectedExportFileFormat;
@@ -574,6 +576,8 @@ namespace ConfigurationManager.ViewModels
                 IsPrintDutyCycleInfoEnabled = CurrentAutoDownloadSettings.IsPrintDutyCycleInfoEnabled;
                 IsResetDutyCycleShortTermMap1InfoEnabled = CurrentAutoDownloadSettings.IsResetDutyCycleShortTermMap1InfoEnabled;
                 IsResetDutyCycleShortTermMap2InfoEnabled = CurrentAutoDownloadSettings.IsResetDutyCycleShortTermMap2InfoEnabled;
+                IsUsingLightBoxEnabled = CurrentAutoDownloadSettings.IsUsingLightBoxEnabled;
+                SelectedPort = CurrentAutoDownloadSettings.SelectedPort;
             }
             if (m_ConfigurationSettings.RevertAutoExportSettings())
             {
