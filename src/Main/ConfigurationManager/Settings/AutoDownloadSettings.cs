@@ -386,6 +386,10 @@ namespace ConfigurationManager.Settings
             {
                 m_IsPrintFeatureSettingsEnabled = (bool)isPrintFeatureSettingsValue;
             }
+            else
+            {
+                allItemsFound = false;
+            }
 
             bool? isReadSuddenDecelValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadSuddenDecelEnabled");
             if (isReadSuddenDecelValue != null)

@@ -72,7 +72,7 @@ namespace ConfigurationManager.Settings
 
             if(null != other)
             {
-                if(m_SelectedLanguageCode != other.SelectedLanguageCode)
+                if(SelectedLanguageCode != other.SelectedLanguageCode)
                 {
                     return false;
                 }

@@ -365,8 +365,11 @@ namespace ConfigurationManager.Settings
         {
             m_IsManualConnectionEnable = false;
             m_IsSimulatorModeEnable = false;
+            m_TripParameterFilter = string.Empty;
+            m_DeviceInfoFilter = string.Empty;
             m_ApplicationVersion = "5.5.0.11";
             m_IsPCIdentifierUpdated = false;
+            m_DebugLevel = false;
             IsChanged = true;
         }
         #endregion
