@@ -303,25 +303,25 @@ namespace ConfigurationManager.Settings
 
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
-            XmlElement autoDownloadSettingElement = UtilXMLSettings.AppendElement(_targetElement, _targetDocument, "AutoDownloadSettings");
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsEnabled", m_IsAutoDownloadEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsReadFaultsEnabled", m_IsReadFaultsEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintFaultsEnabled", m_IsPrintFaultsEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsResetFaultsEnabled", m_IsResetFaultsEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsReadFeatureSettingsEnabled", m_IsReadFeatureSettingsEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintFeatureSettingsEnabled", m_IsPrintFeatureSettingsEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsReadSuddenDecelEnabled", m_IsReadSuddenDecelEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintSuddenDecelEnabled", m_IsPrintSuddenDecelEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsReadTripInfoEnabled", m_IsReadTripInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintTripInfoEnabled", m_IsPrintTripInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintOnePageTripInfoEnabled", m_IsPrintOnePageTripInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsResetTripInfoEnabled", m_IsResetTripInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsUsingLightBoxEnabled", m_IsUsingLightBoxEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "Port", m_SelectedPort);
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsReadDutyCycleInfoEnabled", m_IsReadDutyCycleInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsPrintDutyCycleInfoEnabled", m_IsPrintDutyCycleInfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsResetDutyCycleShortTermMap1InfoEnabled", m_IsResetDutyCycleShortTermMap1InfoEnabled.ToString());
-            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, "IsResetDutyCycleShortTermMap2InfoEnabled", m_IsResetDutyCycleShortTermMap2InfoEnabled.ToString());
+            XmlElement autoDownloadSettingElement = UtilXMLSettings.AppendElement(_targetElement, _targetDocument, Constants.AutoDownloadSettingsNodeName);
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsEnabledNodeName, m_IsAutoDownloadEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsReadFaultsEnabledNodeName, m_IsReadFaultsEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintFaultsEnabledNodeName, m_IsPrintFaultsEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsResetFaultsEnabledNodeName, m_IsResetFaultsEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsReadFeatureSettingsEnabledNodeName, m_IsReadFeatureSettingsEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintFeatureSettingsEnabledNodeName, m_IsPrintFeatureSettingsEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsReadSuddenDecelEnabledNodeName, m_IsReadSuddenDecelEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintSuddenDecelEnabledNodeName, m_IsPrintSuddenDecelEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsReadTripInfoEnabledNodeName, m_IsReadTripInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintTripInfoEnabledNodeName, m_IsPrintTripInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintOnePageTripInfoEnabledNodeName, m_IsPrintOnePageTripInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsResetTripInfoEnabledNodeName, m_IsResetTripInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsUsingLightBoxEnabledNodeName, m_IsUsingLightBoxEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadPortNodeName, m_SelectedPort);
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsReadDutyCycleInfoEnabledNodeName, m_IsReadDutyCycleInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsPrintDutyCycleInfoEnabledNodeName, m_IsPrintDutyCycleInfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsResetDutyCycleShortTermMap1InfoEnabledNodeName, m_IsResetDutyCycleShortTermMap1InfoEnabled.ToString());
+            UtilXMLSettings.AppendElement(autoDownloadSettingElement, _targetDocument, Constants.AutoDownloadIsResetDutyCycleShortTermMap2InfoEnabledNodeName, m_IsResetDutyCycleShortTermMap2InfoEnabled.ToString());
 
             IsChanged = false;
 
@@ -331,7 +331,7 @@ namespace ConfigurationManager.Settings
         {
             bool allItemsFound = true;
 
-            bool? isEnabledValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsEnabled");
+            bool? isEnabledValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsEnabledXPath);
             if (isEnabledValue != null)
             {
                 m_IsAutoDownloadEnabled = (bool)isEnabledValue;
@@ -341,7 +341,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isReadFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadFaultsEnabled");
+            bool? isReadFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsReadFaultsEnabledXPath);
             if (isReadFaultsValue != null)
             {
                 m_IsReadFaultsEnabled = (bool)isReadFaultsValue;
@@ -351,7 +351,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintFaultsEnabled");
+            bool? isPrintFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintFaultsEnabledXPath);
             if (isPrintFaultsValue != null)
             {
                 m_IsPrintFaultsEnabled = (bool)isPrintFaultsValue;
@@ -361,7 +361,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isResetFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsResetFaultsEnabled");
+            bool? isResetFaultsValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsResetFaultsEnabledXPath);
             if (isResetFaultsValue != null)
             {
                 m_IsResetFaultsEnabled = (bool)isResetFaultsValue;
@@ -371,7 +371,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isReadFeatureSettingsValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadFeatureSettingsEnabled");
+            bool? isReadFeatureSettingsValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsReadFeatureSettingsEnabledXPath);
             if (isReadFeatureSettingsValue != null)
             {
                 m_IsReadFeatureSettingsEnabled = (bool)isReadFeatureSettingsValue;
@@ -381,7 +381,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintFeatureSettingsValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintFeatureSettingsEnabled");
+            bool? isPrintFeatureSettingsValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintFeatureSettingsEnabledXPath);
             if (isPrintFeatureSettingsValue != null)
             {
                 m_IsPrintFeatureSettingsEnabled = (bool)isPrintFeatureSettingsValue;
@@ -391,7 +391,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isReadSuddenDecelValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadSuddenDecelEnabled");
+            bool? isReadSuddenDecelValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsReadSuddenDecelEnabledXPath);
             if (isReadSuddenDecelValue != null)
             {
                 m_IsReadSuddenDecelEnabled = (bool)isReadSuddenDecelValue;
@@ -401,7 +401,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintSuddenDecelValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintSuddenDecelEnabled");
+            bool? isPrintSuddenDecelValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintSuddenDecelEnabledXPath);
             if (isPrintSuddenDecelValue != null)
             {
                 m_IsPrintSuddenDecelEnabled = (bool)isPrintSuddenDecelValue;
@@ -411,7 +411,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isReadTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadTripInfoEnabled");
+            bool? isReadTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsReadTripInfoEnabledXPath);
             if (isReadTripInfoValue != null)
             {
                 m_IsReadTripInfoEnabled = (bool)isReadTripInfoValue;
@@ -421,7 +421,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintTripInfoEnabled");
+            bool? isPrintTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintTripInfoEnabledXPath);
             if (isPrintTripInfoValue != null)
             {
                 m_IsPrintTripInfoEnabled = (bool)isPrintTripInfoValue;
@@ -431,7 +431,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintOnePageTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintOnePageTripInfoEnabled");
+            bool? isPrintOnePageTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintOnePageTripInfoEnabledXPath);
             if (isPrintOnePageTripInfoValue != null)
             {
                 m_IsPrintOnePageTripInfoEnabled = (bool)isPrintOnePageTripInfoValue;
@@ -441,7 +441,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
             
-            bool? isResetTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsResetTripInfoEnabled");
+            bool? isResetTripInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsResetTripInfoEnabledXPath);
             if (isResetTripInfoValue != null)
             {
                 m_IsResetTripInfoEnabled = (bool)isResetTripInfoValue;
@@ -451,7 +451,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isReadDutyCycleInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsReadDutyCycleInfoEnabled");
+            bool? isReadDutyCycleInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsReadDutyCycleInfoEnabledXPath);
             if (isReadDutyCycleInfoValue != null)
             {
                 m_IsReadDutyCycleInfoEnabled = (bool)isReadDutyCycleInfoValue;
@@ -461,7 +461,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isPrintDutyCycleInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsPrintDutyCycleInfoEnabled");
+            bool? isPrintDutyCycleInfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsPrintDutyCycleInfoEnabledXPath);
             if (isPrintDutyCycleInfoValue != null)
             {
                 m_IsPrintDutyCycleInfoEnabled = (bool)isPrintDutyCycleInfoValue;
@@ -471,7 +471,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isResetDutyCycleShortTermMap1InfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsResetDutyCycleShortTermMap1InfoEnabled");
+            bool? isResetDutyCycleShortTermMap1InfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsResetDutyCycleShortTermMap1InfoEnabledXPath);
             if (isResetDutyCycleShortTermMap1InfoValue != null)
             {
                 m_IsResetDutyCycleShortTermMap1InfoEnabled = (bool)isResetDutyCycleShortTermMap1InfoValue;
@@ -481,7 +481,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isResetDutyCycleShortTermMap2InfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsResetDutyCycleShortTermMap2InfoEnabled");
+            bool? isResetDutyCycleShortTermMap2InfoValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsResetDutyCycleShortTermMap2InfoEnabledXPath);
             if (isResetDutyCycleShortTermMap2InfoValue != null)
             {
                 m_IsResetDutyCycleShortTermMap2InfoEnabled = (bool)isResetDutyCycleShortTermMap2InfoValue;
@@ -491,7 +491,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isUsingLightBoxEnabled = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoDownloadSettings/IsUsingLightBoxEnabled");
+            bool? isUsingLightBoxEnabled = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoDownloadIsUsingLightBoxEnabledXPath);
             if(isUsingLightBoxEnabled != null)
             {
                 m_IsUsingLightBoxEnabled = (bool)isUsingLightBoxEnabled;
@@ -501,7 +501,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            string selectedPort = UtilXMLSettings.GetTextValue(_parentElement, "AutoDownloadSettings/Port");
+            string selectedPort = UtilXMLSettings.GetTextValue(_parentElement, Constants.AutoDownloadPortXPath);
             m_SelectedPort = selectedPort;
 
             return allItemsFound;

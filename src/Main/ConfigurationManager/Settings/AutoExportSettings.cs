@@ -148,14 +148,14 @@ namespace ConfigurationManager.Settings
 
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
-            XmlElement autoExportSettingElement = UtilXMLSettings.AppendElement(_targetElement, _targetDocument, "AutoExportSettings");
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "AutoExportTripResetDataIsEnable", m_IsAutoExportTripResetDataEnable.ToString());
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "ExportFileFormat", m_SelectedExportFileFormat);
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "TripResetPath", m_SelectedTripResetPath);
+            XmlElement autoExportSettingElement = UtilXMLSettings.AppendElement(_targetElement, _targetDocument, Constants.AutoExportSettingsNodeName);
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportTripResetDataIsEnableNodeName, m_IsAutoExportTripResetDataEnable.ToString());
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportExportFileFormatNodeName, m_SelectedExportFileFormat);
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportTripResetPathNodeName, m_SelectedTripResetPath);
 
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "AutoExportDutyResetDataIsEnable", m_IsAutoExportDutyResetDataEnable.ToString());
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "ExportDutyFileFormat", m_SelectedExportDutyFileFormat);
-            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, "DutyResetPath", m_SelectedDutyResetPath);
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportDutyResetDataIsEnableNodeName, m_IsAutoExportDutyResetDataEnable.ToString());
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportDutyFileFormatNodeName, m_SelectedExportDutyFileFormat);
+            UtilXMLSettings.AppendElement(autoExportSettingElement, _targetDocument, Constants.AutoExportDutyResetPathNodeName, m_SelectedDutyResetPath);
 
 
             IsChanged = false;
@@ -165,7 +165,7 @@ namespace ConfigurationManager.Settings
         {
             bool allItemsFound = true;
 
-            bool? isAutoExportTripResetDataEnableValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoExportSettings/AutoExportTripResetDataIsEnable");
+            bool? isAutoExportTripResetDataEnableValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoExportTripResetDataIsEnableXPath);
             if (isAutoExportTripResetDataEnableValue != null)
             {
                 m_IsAutoExportTripResetDataEnable = (bool)isAutoExportTripResetDataEnableValue;
@@ -175,7 +175,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            string selectedExportFileFormat = UtilXMLSettings.GetTextValue(_parentElement, "AutoExportSettings/ExportFileFormat");
+            string selectedExportFileFormat = UtilXMLSettings.GetTextValue(_parentElement, Constants.AutoExportExportFileFormatXPath);
             if (selectedExportFileFormat != null && selectedExportFileFormat != string.Empty)
             {
                 m_SelectedExportFileFormat = selectedExportFileFormat;
@@ -185,7 +185,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            string selectedTripResetPath = UtilXMLSettings.GetTextValue(_parentElement, "AutoExportSettings/TripResetPath");
+            string selectedTripResetPath = UtilXMLSettings.GetTextValue(_parentElement, Constants.AutoExportTripResetPathXPath);
             if (selectedTripResetPath != null && selectedTripResetPath != string.Empty)
             {
                 m_SelectedTripResetPath = selectedTripResetPath;
@@ -195,7 +195,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            bool? isAutoExportDutyResetDataEnabledValue = UtilXMLSettings.GetBooleanValue(_parentElement, "AutoExportSettings/AutoExportDutyResetDataIsEnable");
+            bool? isAutoExportDutyResetDataEnabledValue = UtilXMLSettings.GetBooleanValue(_parentElement, Constants.AutoExportDutyResetDataIsEnableXPath);
             if (isAutoExportDutyResetDataEnabledValue != null)
             {
                 m_IsAutoExportDutyResetDataEnable = (bool)isAutoExportDutyResetDataEnabledValue;
@@ -205,7 +205,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            string selectedExportDutyFileFormat = UtilXMLSettings.GetTextValue(_parentElement, "AutoExportSettings/ExportDutyFileFormat");
+            string selectedExportDutyFileFormat = UtilXMLSettings.GetTextValue(_parentElement, Constants.AutoExportDutyFileFormatXPath);
             if (selectedExportDutyFileFormat != null && selectedExportDutyFileFormat != string.Empty)
             {
                 m_SelectedExportDutyFileFormat = selectedExportDutyFileFormat;
@@ -215,7 +215,7 @@ namespace ConfigurationManager.Settings
                 allItemsFound = false;
             }
 
-            string selectedDutyResetPath = UtilXMLSettings.GetTextValue(_parentElement, "AutoExportSettings/DutyResetPath");
+            string selectedDutyResetPath = UtilXMLSettings.GetTextValue(_parentElement, Constants.AutoExportDutyResetPathXPath);
             if (selectedDutyResetPath != null && selectedDutyResetPath != string.Empty)
             {
                 m_SelectedDutyResetPath = selectedDutyResetPath;

@@ -464,7 +464,7 @@ namespace ConfigurationManager.ViewModels
         public ConfigurationSettingsViewModel(string configurationPath) : base()
         {
             m_ConfigurationSettings = new ConfigurationSettingsModel();
-            m_ConfigFilePath = Path.Combine(configurationPath, "ConfigurationSettings.xml");
+            m_ConfigFilePath = Path.Combine(configurationPath, Constants.SystemConfigurationFileName);
 
             if (!m_ConfigurationSettings.RestoreStateFromFile(m_ConfigFilePath))
             {

@@ -298,7 +298,7 @@ namespace ConfigurationManager.Models
                 document.Load(filename);
 
                 // Check if filename's CRC is valid, throw exception if not
-                if (!m_SecurityService.ValidateFileCrc(filename, "Configurations"))
+                if (!m_SecurityService.ValidateFileCrc(filename, Constants.SystemConfigurationRootNodeName))
                 {
                     throw new Exception();
                 } 
@@ -367,9 +367,9 @@ namespace ConfigurationManager.Models
         public bool SaveStateToFile(string _filename)
         {
             XmlDocument document = new XmlDocument();
-            XmlElement root = document.CreateElement("Configurations");
+            XmlElement root = document.CreateElement(Constants.SystemConfigurationRootNodeName);
             document.AppendChild(root);
-            root.SetAttribute("CRC", "");
+            root.SetAttribute(Constants.CRCAttributeName, "");
 
             if (null != m_LangSettings.SavedSettings)
             {
@@ -403,7 +403,7 @@ namespace ConfigurationManager.Models
             try
             {
                 document.Save(_filename);
-                m_SecurityService.CrcFile(_filename, "Configurations");
+                m_SecurityService.CrcFile(_filename, Constants.SystemConfigurationRootNodeName);
             }
             catch (Exception)
             {

@@ -159,16 +159,16 @@ namespace ConfigurationManager.Settings
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
             XmlElement settingsEle = UtilXMLSettings.AppendElement(_targetElement,
-                _targetDocument, "DatalinkConnectionSettings");
+                _targetDocument, Constants.DatalinkConnectionSettingsNodeName);
 
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument, 
-                "DatalinkConnection", m_SelectedDataLinkConnection);
+                Constants.DatalinkConnectionDatalinkNodeName, m_SelectedDataLinkConnection);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "DatalinkAdapter", m_SelectedDataLinkAdapter);
+                Constants.DatalinkConnectionDatalinkAdapterNodeName, m_SelectedDataLinkAdapter);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "DeviceSelection", m_SelectedDeviceSelection);
+                Constants.DatalinkConnectionDeviceSelectionNodeName, m_SelectedDeviceSelection);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "DatalinkProtocol", m_SelectedDataLinkProtocol);
+                Constants.DatalinkConnectionDatalinkProtocolNodeName, m_SelectedDataLinkProtocol);
 
             IsChanged = false;
         }
@@ -184,7 +184,7 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Datalink Connection.
-            string val = UtilXMLSettings.GetTextValue(_parentElement, "DatalinkConnectionSettings/DatalinkConnection");
+            string val = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkXPath);
 
             if((null != val) && (val != string.Empty))
             {
@@ -196,7 +196,7 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Datalink Adapter.
-            string val2 = UtilXMLSettings.GetTextValue(_parentElement, "DatalinkConnectionSettings/DatalinkAdapter");
+            string val2 = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkAdapterXPath);
 
             if((null != val2) && (val2 != string.Empty))
             {
@@ -208,7 +208,7 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Device Selection.
-            string val3 = UtilXMLSettings.GetTextValue(_parentElement, "DatalinkConnectionSettings/DeviceSelection");
+            string val3 = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDeviceSelectionXPath);
 
             if((null != val3) && (val3 != string.Empty))
             {
@@ -220,7 +220,7 @@ namespace ConfigurationManager.Settings
             }
 
             // Get DataLink Protocol.
-            string value = UtilXMLSettings.GetTextValue(_parentElement, "DatalinkConnectionSettings/DatalinkProtocol");
+            string value = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkProtocolXPath);
 
             if((null != value) && (value != string.Empty))
             {

@@ -91,9 +91,9 @@ namespace ConfigurationManager.Settings
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
             XmlElement settingsEle = UtilXMLSettings.AppendElement(_targetElement,
-                _targetDocument, "LanguageSettings");
+                _targetDocument, Constants.LangSettingsNodeName);
 
-            UtilXMLSettings.AppendElement(settingsEle, _targetDocument, "CurrentLanguage",
+            UtilXMLSettings.AppendElement(settingsEle, _targetDocument, Constants.LangCurrentLanguageNodeName,
                 m_SelectedLanguageCode);
         }
         #endregion
@@ -107,7 +107,7 @@ namespace ConfigurationManager.Settings
         {
             // Get Language code.
             string code = UtilXMLSettings.GetTextValue(_parentElement,
-                "LanguageSettings/CurrentLanguage");
+                Constants.LangCurrentLanguageXPath);
 
             if((null != code) && (code != string.Empty))
             {
@@ -124,7 +124,7 @@ namespace ConfigurationManager.Settings
         /// </summary>
         public override void RestoreDefaultSettings()
         {
-            m_SelectedLanguageCode = "EN";
+            m_SelectedLanguageCode = Constants.LangDefaultCurrentLanguage;
             IsChanged = true;
         }
         #endregion

@@ -136,14 +136,14 @@ namespace ConfigurationManager.Settings
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
             XmlElement settingsEle = UtilXMLSettings.AppendElement(_targetElement,
-                _targetDocument, "MiscellaneousSettings");
+                _targetDocument, Constants.MiscellaneousSettingsNodeName);
 
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "UnitOfMeasurement", m_SelectedUnitOfMeasurement);
+                Constants.MiscellaneousUnitOfMeasurementNodeName, m_SelectedUnitOfMeasurement);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "MarketingSettings", m_SelectedMarketingSettings);
+                Constants.MiscellaneousMarketingSettingsNodeName, m_SelectedMarketingSettings);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "EngineManufacturer", m_SelectedEngineManufacturer);
+                Constants.MiscellaneousEngineManufacturerNodeName, m_SelectedEngineManufacturer);
 
             IsChanged = false;
         }
@@ -159,7 +159,7 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Unit of measurement.
-            string val = UtilXMLSettings.GetTextValue(_parentElement, "MiscellaneousSettings/UnitOfMeasurement");
+            string val = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousUnitOfMeasurementXPath);
 
             if ((null != val) && (val != string.Empty))
             {
@@ -171,7 +171,7 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Marketing settings.
-            string val2 = UtilXMLSettings.GetTextValue(_parentElement, "MiscellaneousSettings/MarketingSettings");
+            string val2 = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousMarketingSettingsXPath);
 
             if ((null != val2) && (val2 != string.Empty))
             {
@@ -183,7 +183,7 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Engine Manufacturer.
-            string val3 = UtilXMLSettings.GetTextValue(_parentElement, "MiscellaneousSettings/EngineManufacturer");
+            string val3 = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousEngineManufacturerXPath);
 
             if (val3 == string.Empty)
             {

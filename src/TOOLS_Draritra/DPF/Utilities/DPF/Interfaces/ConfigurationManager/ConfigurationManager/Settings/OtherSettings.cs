@@ -232,22 +232,22 @@ namespace ConfigurationManager.Settings
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
             XmlElement settingsEle = UtilXMLSettings.AppendElement(_targetElement,
-                _targetDocument, "OtherSettings");
+                _targetDocument, Constants.OtherSettingsNodeName);
 
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "IsManualConnectionEnable", m_IsManualConnectionEnable.ToString());
+                Constants.OtherSettingsIsManualConnectionEnableNodeName, m_IsManualConnectionEnable.ToString());
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "IsSimulatorModeEnable", m_IsSimulatorModeEnable.ToString());
+                Constants.OtherSettingsIsSimulatorModeEnableNodeName, m_IsSimulatorModeEnable.ToString());
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "TripParameterFilter", m_TripParameterFilter);
+                Constants.OtherSettingsTripParameterFilterNodeName, m_TripParameterFilter);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "DeviceInfoFilter", m_DeviceInfoFilter);
+                Constants.OtherSettingsDeviceInfoFilterNodeName, m_DeviceInfoFilter);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "ApplicationVersion", m_ApplicationVersion);
+                Constants.OtherSettingsApplicationVersionNodeName, m_ApplicationVersion);
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "IsPCIdentifierUpdated", m_IsPCIdentifierUpdated.ToString());
+                Constants.OtherSettingsIsPCIdentifierUpdatedNodeName, m_IsPCIdentifierUpdated.ToString());
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "DebugLevel", m_DebugLevel.ToString());
+                Constants.OtherSettingsDebugLevelNodeName, m_DebugLevel.ToString());
 
             IsChanged = false;
         }
@@ -264,7 +264,7 @@ namespace ConfigurationManager.Settings
 
             // Get Manual Connection Status.
             bool? val = UtilXMLSettings.GetBooleanValue(_parentElement, 
-                "OtherSettings/IsManualConnectionEnable");
+                Constants.OtherSettingsIsManualConnectionEnableXPath);
 
             if (null != val)
             {
@@ -277,7 +277,7 @@ namespace ConfigurationManager.Settings
 
             // Get Simulation Mode Status.
             bool? val2 = UtilXMLSettings.GetBooleanValue(_parentElement,
-                "OtherSettings/IsSimulatorModeEnable");
+                Constants.OtherSettingsIsSimulatorModeEnableXPath);
 
             if (null != val2)
             {
@@ -290,7 +290,7 @@ namespace ConfigurationManager.Settings
 
             // Get Trip Parameter Filter
             string val3 = UtilXMLSettings.GetTextValue(_parentElement,
-                "OtherSettings/TripParameterFilter");
+                Constants.OtherSettingsTripParameterFilterXPath);
 
             if (null != val3)
             {
@@ -303,7 +303,7 @@ namespace ConfigurationManager.Settings
 
             // Get Device Info Filter
             string val4 = UtilXMLSettings.GetTextValue(_parentElement,
-                "OtherSettings/DeviceInfoFilter");
+                Constants.OtherSettingsDeviceInfoFilterXPath);
 
             if (null != val4)
             {
@@ -316,7 +316,7 @@ namespace ConfigurationManager.Settings
 
             // Get Application Version.
             string val5 = UtilXMLSettings.GetTextValue(_parentElement,
-                "OtherSettings/ApplicationVersion");
+                Constants.OtherSettingsApplicationVersionXPath);
 
             if ((null != val5) && (val5 != string.Empty))
             {
@@ -329,7 +329,7 @@ namespace ConfigurationManager.Settings
 
             // Get PC Identifier updated status
             bool? val6 = UtilXMLSettings.GetBooleanValue(_parentElement,
-                "OtherSettings/IsPCIdentifierUpdated");
+                Constants.OtherSettingsIsPCIdentifierUpdatedXPath);
 
             if (null != val6)
             {
@@ -342,7 +342,7 @@ namespace ConfigurationManager.Settings
 
             // Get Debug Level Status.
             bool? debugLevel = UtilXMLSettings.GetBooleanValue(_parentElement,
-                "OtherSettings/DebugLevel");
+                Constants.OtherSettingsDebugLevelXPath);
 
             if (null != debugLevel)
             {

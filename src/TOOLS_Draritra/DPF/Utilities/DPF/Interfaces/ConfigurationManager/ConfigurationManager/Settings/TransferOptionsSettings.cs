@@ -87,10 +87,10 @@ namespace ConfigurationManager.Settings
         public override void SaveToXml(XmlDocument _targetDocument, XmlElement _targetElement)
         {
             XmlElement settingsEle = UtilXMLSettings.AppendElement(_targetElement,
-                _targetDocument, "TransferOptionsSettings");
+                _targetDocument, Constants.TransferOptionsSettingsNodeName);
 
             UtilXMLSettings.AppendElement(settingsEle, _targetDocument,
-                "EditDataPlate", m_SelectedEditDataPlate);
+                Constants.TransferOptionsEditDataPlateNodeName, m_SelectedEditDataPlate);
 
             IsChanged = false;
         }
@@ -106,7 +106,7 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Edit Data Plate.
-            string val = UtilXMLSettings.GetTextValue(_parentElement, "TransferOptionsSettings/EditDataPlate");
+            string val = UtilXMLSettings.GetTextValue(_parentElement, Constants.TransferOptionsEditDataPlateXPath);
 
             if ((null != val) && (val != string.Empty))
             {
