@@ -184,11 +184,11 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Datalink Connection.
-            string val = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkXPath);
+            string datalinkConnection = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkXPath);
 
-            if((null != val) && (val != string.Empty))
+            if((null != datalinkConnection) && (datalinkConnection != string.Empty))
             {
-                m_SelectedDataLinkConnection = val;
+                m_SelectedDataLinkConnection = datalinkConnection;
             }
             else
             {
@@ -196,11 +196,11 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Datalink Adapter.
-            string val2 = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkAdapterXPath);
+            string datalinkAdapter = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkAdapterXPath);
 
-            if((null != val2) && (val2 != string.Empty))
+            if((null != datalinkAdapter) && (datalinkAdapter != string.Empty))
             {
-                m_SelectedDataLinkAdapter = val2;
+                m_SelectedDataLinkAdapter = datalinkAdapter;
             }
             else
             {
@@ -208,11 +208,11 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Device Selection.
-            string val3 = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDeviceSelectionXPath);
+            string deviceSelection = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDeviceSelectionXPath);
 
-            if((null != val3) && (val3 != string.Empty))
+            if((null != deviceSelection) && (deviceSelection != string.Empty))
             {
-                m_SelectedDeviceSelection = val3;
+                m_SelectedDeviceSelection = deviceSelection;
             }
             else
             {
@@ -220,11 +220,11 @@ namespace ConfigurationManager.Settings
             }
 
             // Get DataLink Protocol.
-            string value = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkProtocolXPath);
+            string datalinkProtocol = UtilXMLSettings.GetTextValue(_parentElement, Constants.DatalinkConnectionDatalinkProtocolXPath);
 
-            if((null != value) && (value != string.Empty))
+            if((null != datalinkProtocol) && (datalinkProtocol != string.Empty))
             {
-                m_SelectedDataLinkProtocol = value;
+                m_SelectedDataLinkProtocol = datalinkProtocol;
             }
             else
             {

@@ -159,11 +159,11 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Unit of measurement.
-            string val = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousUnitOfMeasurementXPath);
+            string unitOfMeasurement = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousUnitOfMeasurementXPath);
 
-            if ((null != val) && (val != string.Empty))
+            if ((null != unitOfMeasurement) && (unitOfMeasurement != string.Empty))
             {
-                m_SelectedUnitOfMeasurement = val;
+                m_SelectedUnitOfMeasurement = unitOfMeasurement;
             }
             else
             {
@@ -171,11 +171,11 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Marketing settings.
-            string val2 = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousMarketingSettingsXPath);
+            string marketingSettings = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousMarketingSettingsXPath);
 
-            if ((null != val2) && (val2 != string.Empty))
+            if ((null != marketingSettings) && (marketingSettings != string.Empty))
             {
-                m_SelectedMarketingSettings = val2;
+                m_SelectedMarketingSettings = marketingSettings;
             }
             else
             {
@@ -183,16 +183,16 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Engine Manufacturer.
-            string val3 = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousEngineManufacturerXPath);
+            string engineManufacturer = UtilXMLSettings.GetTextValue(_parentElement, Constants.MiscellaneousEngineManufacturerXPath);
 
-            if (val3 == string.Empty)
+            if (engineManufacturer == string.Empty)
             {
                 // If the value is empty, restore the default
                 m_SelectedEngineManufacturer = EngineManufacturer.UIAdv_SetListEngineManufacturerAll.ToString();
             }
-            else if (null != val3)
+            else if (null != engineManufacturer)
             {
-                m_SelectedEngineManufacturer = val3;
+                m_SelectedEngineManufacturer = engineManufacturer;
             }
             else
             {

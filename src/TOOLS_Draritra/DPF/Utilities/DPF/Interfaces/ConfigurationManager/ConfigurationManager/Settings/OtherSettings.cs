@@ -263,12 +263,12 @@ namespace ConfigurationManager.Settings
             bool returnValue = true;
 
             // Get Manual Connection Status.
-            bool? val = UtilXMLSettings.GetBooleanValue(_parentElement, 
+            bool? isManualConnectionEnable = UtilXMLSettings.GetBooleanValue(_parentElement, 
                 Constants.OtherSettingsIsManualConnectionEnableXPath);
 
-            if (null != val)
+            if (null != isManualConnectionEnable)
             {
-                m_IsManualConnectionEnable = val.Value;
+                m_IsManualConnectionEnable = isManualConnectionEnable.Value;
             }
             else
             {
@@ -276,12 +276,12 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Simulation Mode Status.
-            bool? val2 = UtilXMLSettings.GetBooleanValue(_parentElement,
+            bool? isSimulatorModeEnable = UtilXMLSettings.GetBooleanValue(_parentElement,
                 Constants.OtherSettingsIsSimulatorModeEnableXPath);
 
-            if (null != val2)
+            if (null != isSimulatorModeEnable)
             {
-                m_IsSimulatorModeEnable = val2.Value;
+                m_IsSimulatorModeEnable = isSimulatorModeEnable.Value;
             }
             else
             {
@@ -289,12 +289,12 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Trip Parameter Filter
-            string val3 = UtilXMLSettings.GetTextValue(_parentElement,
+            string tripParameterFilter = UtilXMLSettings.GetTextValue(_parentElement,
                 Constants.OtherSettingsTripParameterFilterXPath);
 
-            if (null != val3)
+            if (null != tripParameterFilter)
             {
-                m_TripParameterFilter = val3;
+                m_TripParameterFilter = tripParameterFilter;
             }
             else
             {
@@ -302,12 +302,12 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Device Info Filter
-            string val4 = UtilXMLSettings.GetTextValue(_parentElement,
+            string deviceInfoFilter = UtilXMLSettings.GetTextValue(_parentElement,
                 Constants.OtherSettingsDeviceInfoFilterXPath);
 
-            if (null != val4)
+            if (null != deviceInfoFilter)
             {
-                m_DeviceInfoFilter = val4;
+                m_DeviceInfoFilter = deviceInfoFilter;
             }
             else
             {
@@ -315,12 +315,12 @@ namespace ConfigurationManager.Settings
             }
 
             // Get Application Version.
-            string val5 = UtilXMLSettings.GetTextValue(_parentElement,
+            string applicationVersion = UtilXMLSettings.GetTextValue(_parentElement,
                 Constants.OtherSettingsApplicationVersionXPath);
 
-            if ((null != val5) && (val5 != string.Empty))
+            if ((null != applicationVersion) && (applicationVersion != string.Empty))
             {
-                m_ApplicationVersion = val5;
+                m_ApplicationVersion = applicationVersion;
             }
             else
             {
@@ -328,12 +328,12 @@ namespace ConfigurationManager.Settings
             }
 
             // Get PC Identifier updated status
-            bool? val6 = UtilXMLSettings.GetBooleanValue(_parentElement,
+            bool? isPCIdentifierUpdated = UtilXMLSettings.GetBooleanValue(_parentElement,
                 Constants.OtherSettingsIsPCIdentifierUpdatedXPath);
 
-            if (null != val6)
+            if (null != isPCIdentifierUpdated)
             {
-                m_IsPCIdentifierUpdated = val6.Value;
+                m_IsPCIdentifierUpdated = isPCIdentifierUpdated.Value;
             }
             else
             {
